@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class sangon : MonoBehaviour
+{
+    Animator anm;
+  
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        anm = GetComponent<Animator>();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        anm.SetBool("sang", datacontrol.sang);
+
+
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class datacontrol : MonoBehaviour
+{
+    public static bool sang;
+}

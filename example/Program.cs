@@ -1,4 +1,4 @@
-// The start: plays Unity's scene, runs the commands read from standard input (see the README), prints what changed.
+// The start: plays Unity's scene; runs the README's commands and prints what changed.
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -28,7 +28,9 @@ public class JobTests
     {
         Engine.Run(1);
         Assert.True(Shown("logo") && introcotrol.starton);
-        Engine.Run(3.5f);
+        Engine.Run(3.49f);
+        Assert.True(Shown("logo"));
+        Engine.Run(0.01f);
         Assert.False(introcotrol.starton || Shown("logo") || Shown("pal"));
     }
 
@@ -63,7 +65,7 @@ public class JobTests
             Engine.Run(0.99f);
             Assert.Equal((track, false), (source.clip.name, source.isPlaying));
             Engine.Run(0.01f);
-            Assert.True(source.isPlaying, track);
+            Assert.True(source.isPlaying);
         }
         Click(o, "tamdung");
         Click(o, "chay");
@@ -93,7 +95,8 @@ public class JobTests
     {
         Steps("next next next vaoshop", "update0 vang1", "hdpal3 vang0");
         Steps("skill1 buy1", "vang3", "update0 vang1 vang2");
-        Steps("yes1 yes1 yes1", "update1 vang4", "vang3");
+        Steps("yes1 yes1", "vang3", "update1");
+        Steps("yes1", "update1 vang4", "vang3");
         Steps("skill2 buy2", "vang6", "update1 vang4 vang5");
         Steps("yes2 yes2 yes2", "update2 vang7", "vang6");
         Steps("skill3 buy3", "vang9", "update2 vang7 vang8");

@@ -68,6 +68,7 @@ public class JobTests
             Assert.True(source.isPlaying);
         }
         Click(o, "tamdung");
+        Assert.False(source.isPlaying);
         Click(o, "chay");
         Assert.True(source.isPlaying);
     }

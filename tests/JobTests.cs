@@ -102,7 +102,7 @@ public class JobTests
         Steps("yes2 yes2 yes2", "update2 vang7", "vang6");
         Steps("skill3 buy3", "vang9", "update2 vang7 vang8");
         Steps("yes3 yes3", "vang9", "update3 vongx");
-        Steps("yes3", "update3 vongx", "vang9");
+        Steps("yes3", "update3 vongx vang11", "vang9");
         Steps("xX", "vang13 update4 hdpal7", "update3 vongx");
         var hd = o["huongdancontrol"].GetComponent<huongdancontrol>();
         Assert.Equal((0f, 0f), (hd.indexyes, hd.indexhd));

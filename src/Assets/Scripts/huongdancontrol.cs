@@ -57,7 +57,7 @@ public class huongdancontrol : MonoBehaviour
         }
         else
         {
-            vang[11].SetActive(false);
+            vang[11].SetActive(indexyes==11);
         }
         if(indexhd==3)
         {

@@ -55,9 +55,9 @@ public class huongdancontrol : MonoBehaviour
             hdpal[1].SetActive(false);
             hdpal[2].SetActive(true);
         }
-        else
+        else if(indexyes!=11)
         {
-            vang[11].SetActive(indexyes==11);
+            vang[11].SetActive(false);
         }
         if(indexhd==3)
         {

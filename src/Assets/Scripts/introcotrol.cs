@@ -35,13 +35,13 @@ public class introcotrol : MonoBehaviour
     public void play()
     {
         loa.SetActive(true);
-        StartCoroutine(neee());
+        StartCoroutine(load());
     }
     public void qiut()
     {
         Application.Quit(); 
     }
-    IEnumerator neee()
+    IEnumerator load()
     {
         yield return new WaitForSeconds(1f);
         SceneManager.LoadScene(1);
